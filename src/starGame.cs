@@ -25,7 +25,8 @@ public class starGame : MonoBehaviour
     {
         // Restores the saved volume, or keeps 1 when nothing has been saved yet.
         MusicVolume = PlayerPrefs.GetFloat("volume", MusicVolume);
-        
+        // A scene left paused or ended (time scale 0) must not start frozen.
+        Resume();
     }
     // Update is called once per frame
     void Update()
