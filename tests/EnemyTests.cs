@@ -10,6 +10,7 @@ public class EnemyTests : Game
     public void Kill_BulletsTakeHealthAndShowTheBar_DeadASecondLater_DropsAGem_LowersTheEnemyBar()
     {
         var ranged = Find<rangedEnemy>();
+        Assert.False(ranged.healthBar.Slider.gameObject.activeSelf);
         Shoot(-16, 0, 1);
         RunUntil(() => ranged.health < 100);
         Assert.Equal(80, ranged.health);

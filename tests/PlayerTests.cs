@@ -52,9 +52,13 @@ public class PlayerTests : Game
     {
         var weapon = Andy.GetComponent<Weapon>();
         var icons = Find<UsingBullet>();
-        Spawn(weapon.bulletPrefab2, 0, 3);
+        Andy.name = "Bob";
+        Put(Andy, 0, 3);
         Run(2);
-        Assert.NotNull(Find<AmmoPowerUp>());
+        Assert.Equal(100, weapon.ammoNum);
+        Put(Andy, 0, 0);
+        Run(1);
+        Andy.name = "Andy";
         Put(Andy, 0, 3);
         Run(2);
         Assert.Equal(150, weapon.ammoNum);
