@@ -112,32 +112,32 @@ namespace UnityEngine
     {
         Vector3 localPosition;
         Quaternion localRotation = Quaternion.identity;
-        Transform up;
+        Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
 
         public Transform parent
         {
-            get => up;
+            get => parentTransform;
             set
             {
                 var (p, r) = (position, rotation);
-                up?.children.Remove(this);
-                up = value;
-                up?.children.Add(this);
+                parentTransform?.children.Remove(this);
+                parentTransform = value;
+                parentTransform?.children.Add(this);
                 (position, rotation) = (p, r);
             }
         }
 
         public Vector3 position
         {
-            get => up is null ? localPosition : up.position + up.rotation * localPosition;
-            set => localPosition = up is null ? value : Quaternion.Inverse(up.rotation) * (value - up.position);
+            get => parentTransform is null ? localPosition : parentTransform.position + parentTransform.rotation * localPosition;
+            set => localPosition = parentTransform is null ? value : Quaternion.Inverse(parentTransform.rotation) * (value - parentTransform.position);
         }
 
         public Quaternion rotation
         {
-            get => up is null ? localRotation : up.rotation * localRotation;
-            set => localRotation = up is null ? value : Quaternion.Inverse(up.rotation) * value;
+            get => parentTransform is null ? localRotation : parentTransform.rotation * localRotation;
+            set => localRotation = parentTransform is null ? value : Quaternion.Inverse(parentTransform.rotation) * value;
         }
 
         public Vector3 right => rotation * new Vector3(1, 0, 0);
