@@ -24,7 +24,7 @@ public class BigBoss : Enemy
     {
         // Runs every frame before any null check, so target must always be assigned.
         RotateTowardsTarget();
-        if (target != null && Vector2.Distance(transform.position, target.position) < stopDistance)
+        if (target != null)
         {
             if (Vector2.Distance(transform.position, target.position) > stopDistance)
             {

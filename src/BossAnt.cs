@@ -23,7 +23,7 @@ public class BossAnt : Enemy
     {
         // Runs every frame before any null check, so target must always be assigned.
         RotateTowardsTarget();
-        if(target != null && Vector2.Distance(transform.position, target.position) < stopDistance)
+        if(target != null)
         {
             if (Vector2.Distance(transform.position, target.position) > stopDistance)
             {

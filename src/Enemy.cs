@@ -42,6 +42,8 @@ public class Enemy : MonoBehaviour
 
    public void TakeDamage(float damageAmount, string info)
     {
+        // A dead enemy takes no more hits, so its death counts once.
+        if (health <= 0) return;
         health -= damageAmount;
         
         healthBar.SetHealth(health, maxHealth);

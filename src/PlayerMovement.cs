@@ -169,8 +169,8 @@ public class PlayerMovement : MonoBehaviour
             healthH = maxHealth - health;
         }
 
-        // No healing happens at 100 health or above.
-        if (health < 100)
+        // No healing happens at maxHealth or above.
+        if (health < maxHealth)
         {
             health += healthH;
             healthBar.SetHealth(health, maxHealth);

@@ -23,8 +23,8 @@ public class EndTut : Enemy
     void Update()
     {
 
-        // Nothing happens until the player comes within stopDistance.
-        if (target != null && Vector2.Distance(transform.position, target.position) < stopDistance)
+        // Walks toward the player until within stopDistance, then shoots.
+        if (target != null)
         {
             if (Vector2.Distance(transform.position, target.position) > stopDistance)
             {

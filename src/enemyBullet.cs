@@ -18,6 +18,7 @@ public class enemyBullet : Bullet
             {
                  andys.takeDamage(damage, "spiderBullet");
                  Invoke("DestroyProjectile", 0f);
+                 return;
             }
         }
 

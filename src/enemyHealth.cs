@@ -20,8 +20,8 @@ public class enemyHealth : MonoBehaviour
     {
         // Hidden while at full health and shown once damaged.
         Slider.gameObject.SetActive(health < maxHealth);
-        Slider.value = health;
         Slider.maxValue = maxHealth;
+        Slider.value = health;
         Debug.Log("hello from the health code");
         // The colour moves from Low toward High as health rises.
         Slider.fillRect.GetComponentInChildren<Image>().color = Color.Lerp(Low, High, Slider.normalizedValue);

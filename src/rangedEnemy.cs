@@ -26,7 +26,7 @@ public class rangedEnemy : Enemy
             // Turns to face the target every frame, whether or not it is in range.
             RotateTowardsTarget();
 
-        if (target != null && Vector2.Distance(transform.position, target.position) < stopDistance)
+        if (target != null)
             {
                 if (Vector2.Distance(transform.position, target.position) > stopDistance)
                 {

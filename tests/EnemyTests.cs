@@ -19,19 +19,21 @@ public class EnemyTests : Game
         RunUntil(() => ranged.health <= 0);
         Run(45);
         Assert.True(ranged != null);
+        Vector2 at = ranged.transform.position;
         Run(10);
         Assert.True(ranged == null);
-        Assert.Contains(All<HealthGem>(), gem => Vector2.Distance(gem.transform.position, new Vector2(-16, 0)) < 0.01f);
+        Assert.Contains(All<HealthGem>(), gem => Vector2.Distance(gem.transform.position, at) < 0.01f);
         Near(0.75f, Fill<enemyCounter>());
     }
 
     [Fact]
-    public void Titan_Killed_LowersTheBossBar()
+    public void Titan_Killed_LowersTheBossBarOnce()
     {
         var boss = Find<BossAnt>();
         Shoot(18, 0, 10);
         RunUntil(() => boss.health <= 0);
-        Run(1);
+        Shoot(18, 0, 1);
+        RunUntil(() => boss == null);
         Near(0.5f, Fill<BossCounter>());
     }
 
@@ -67,28 +69,34 @@ public class EnemyTests : Game
     }
 
     [Fact]
-    public void Ranged_FacesAndy_FiresWithinStopDistance_OnceEachTimeAttacks()
+    public void Ranged_FacesAndy_WalksToStopDistance_FiresThere_OnceEachTimeAttacks()
     {
         var ranged = Find<rangedEnemy>();
+        Put(Find<BossAnt>(), 100, 0);
+        Put(Find<BigBoss>(), -100, 0);
         Run(30);
         Near(new Vector2(1, 0), ranged.transform.rotation * new Vector3(0, 1, 0));
         Assert.Empty(All<enemyBullet>());
-        Put(ranged, -6, 0);
-        Run(70);
+        Assert.InRange(ranged.transform.position.x, -14, -13);
+        RunUntil(() => Andy.health < 100);
+        Assert.InRange(Vector2.Distance(ranged.transform.position, Andy.transform.position), 7.9f, 8.01f);
         Assert.Equal(80, Andy.health);
-        Run(50);
+        var hit = Time.time;
+        RunUntil(() => Andy.health < 80);
         Assert.Equal(60, Andy.health);
+        Assert.InRange(Time.time - hit, 1.48f, 1.53f);
     }
 
     [Fact]
-    public void Bosses_FireThreeBulletsAVolley()
+    public void Bosses_WalkToStopDistance_FireThreeBulletsAVolley()
     {
-        Put(Find<BossAnt>(), 9, 0);
-        Run(1);
+        Put(Find<rangedEnemy>(), -100, 0);
+        RunUntil(() => All<enemyBullet>().Length > 0);
         Assert.Equal(3, All<enemyBullet>().Length);
-        Put(Find<BigBoss>(), -9, 0);
-        Run(1);
+        Assert.InRange(Vector2.Distance(Find<BossAnt>().transform.position, Andy.transform.position), 9.9f, 10.01f);
+        RunUntil(() => All<enemyBullet>().Length > 3);
         Assert.Equal(6, All<enemyBullet>().Length);
+        Assert.InRange(Vector2.Distance(Find<BigBoss>().transform.position, Andy.transform.position), 9.9f, 10.01f);
     }
 
     [Fact]
