@@ -5,8 +5,7 @@ public class CameraFollow : MonoBehaviour
     public Transform playerTransform;
     public float speed;
 
-    private void Start
-        ()
+    private void Start()
     {
         transform.position = playerTransform.position;
     }
