@@ -57,8 +57,7 @@ public class rangedEnemy : Enemy
         // Points the shot point along the line to the target so the bullet spawns already facing
         // it.
         var objectPos = target.position - shotPoint.position;
-        var q = Quaternion.AngleAxis(Mathf.Atan2(objectPos.y, objectPos.x) * Mathf.Rad2Deg, Vector3.forward);
-        shotPoint.rotation = q;
+        shotPoint.rotation = Quaternion.AngleAxis(Mathf.Atan2(objectPos.y, objectPos.x) * Mathf.Rad2Deg, Vector3.forward);
 
 
 
